@@ -1,0 +1,83 @@
+using UnityEngine;
+using System;
+using System.Collections;
+
+[System.Serializable]
+public class GameAnimTwoDir : MonoBehaviour {
+	public GameObject explosion;
+	public bool destroyThis;
+	public bool destroyOther;
+	public AudioClip so_crash;
+	
+	public bool explosion_perform;
+	
+	public float seconds_to_wait = 0.2f;
+	public float startPoint;
+	public float forceX;
+	public float forceZ;
+	
+	public float m_z;
+	public float minus_m_y;
+	public float minus_m_z;
+	
+	private object startPos;
+	private object startRot;
+	private float s_y;
+	private ContactPoint contact;
+	private GameObject thisExplosion;
+	private CarDataScript carData;
+	
+	public void Start () {
+		s_y = gameObject.transform.position.y;
+		startPos = transform.position;
+		startRot = transform.rotation;
+		carData = (CarDataScript) FindObjectOfType(typeof(CarDataScript));
+	}
+	
+	public void resetEverything () {
+		float cashMinus = gameObject.transform.position.z - minus_m_z;
+		transform.position = (Vector3)startPos;
+		transform.rotation = (Quaternion)startRot;
+		if (minus_m_z != 0) {
+			float zVal0 = gameObject.transform.position.z + cashMinus;
+			Vector3 tempPos0 = gameObject.transform.position;
+			tempPos0.z = zVal0;
+			gameObject.transform.position = tempPos0;
+		}
+	}
+	
+	public void FixedUpdate () {
+		float zVal1 = gameObject.transform.position.z-(carData.GetActualSpeed()+forceZ);
+		Vector3 tempPos1 = gameObject.transform.position;
+		tempPos1.z = zVal1;
+		gameObject.transform.position = tempPos1;
+		
+		if (gameObject.transform.position.z < startPoint || startPoint == 0) {
+			float xVal0 = gameObject.transform.position.x+forceX;
+			Vector3 tempPos6 = gameObject.transform.position;
+			tempPos6.x = xVal0;
+			gameObject.transform.position = tempPos6;
+		}
+		
+		if (gameObject.transform.position.z <= m_z && m_z != 0) resetEverything();
+		if (gameObject.transform.position.y >= minus_m_y && minus_m_y != 0) resetEverything();
+		if (gameObject.transform.position.z >= minus_m_z && minus_m_z != 0) resetEverything();		
+	}
+	
+	public System.Collections.IEnumerator OnCollisionEnter (Collision collision) {
+		audio.PlayOneShot(so_crash);
+		if (explosion_perform) {
+			contact = collision.contacts[0];
+			thisExplosion = (GameObject)(Instantiate(explosion, contact.point + (contact.normal*5), Quaternion.identity));
+			Destroy(thisExplosion, 2);
+		}
+		
+		if (seconds_to_wait != 0) {
+			yield return new WaitForSeconds (seconds_to_wait);
+			resetEverything();
+		}
+		
+		if (destroyOther && collision.gameObject != null) Destroy(collision.gameObject);
+		if (destroyThis) Destroy(gameObject);
+	}
+}

@@ -1,0 +1,41 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class GameGaugeRPM : MonoBehaviour
+{
+	public int range;
+
+	public int startPos;
+
+	private CarDataScript carData;
+
+	private float pos;
+
+	public GameGaugeRPM()
+	{
+	}
+
+	public virtual void Start()
+	{
+		carData = (CarDataScript)UnityEngine.Object.FindObjectOfType(typeof(CarDataScript));
+	}
+
+	public virtual void FixedUpdate()
+	{
+		if (!(pos >= carData.GetRPM()))
+		{
+			pos += 0.02f;
+		}
+		else if (!(pos <= carData.GetRPM()))
+		{
+			pos -= 0.02f;
+		}
+		float angleZ = (float)startPos - pos * (float)range;
+		Quaternion rotation = gameObject.transform.rotation;
+		Vector3 eulerAngles = rotation.eulerAngles;
+		eulerAngles.z = angleZ;
+		rotation.eulerAngles = eulerAngles;
+		gameObject.transform.rotation = rotation;
+	}
+}

@@ -1,0 +1,51 @@
+using UnityEngine;
+
+[System.Serializable]
+[RequireComponent (typeof(AudioSource))]
+public class GameGoldAnim : MonoBehaviour {
+	public AudioClip so_crash;
+	public float minus_m_z;
+	public int valueOfGold = 5;
+	
+	private object startPos;
+	private bool added;
+	private CarDataScript carData;
+	
+	public void Start () {
+		startPos = transform.position;
+		carData = (CarDataScript) FindObjectOfType(typeof(CarDataScript));
+	}
+	
+	public void resetEverything () {
+		float cashMinus = gameObject.transform.position.z - minus_m_z;
+		if (minus_m_z != 0) {
+			float zVal0 = gameObject.transform.position.z + cashMinus;
+			Vector3 tempPos0 = gameObject.transform.position;
+			tempPos0.z = zVal0;
+			gameObject.transform.position = tempPos0;
+		}
+		added = false;
+		((Component)this).gameObject.renderer.enabled = true;
+		transform.position = (Vector3)startPos;
+	}
+	
+	public void FixedUpdate () {
+		float zVal1 = gameObject.transform.position.z-carData.GetActualSpeed();
+		Vector3 tempPos1 = gameObject.transform.position;
+		tempPos1.z = zVal1;
+		gameObject.transform.position = tempPos1;
+		
+		if (gameObject.transform.position.z >= minus_m_z) resetEverything();
+	}
+	
+	public void OnTriggerEnter (Collider myTrigger) {
+		if (myTrigger.name == "Player" && !added) {
+			audio.PlayOneShot(so_crash);
+			GoldScript gold = null;
+			gold = (GoldScript)FindObjectOfType(typeof(GoldScript));
+			gold.AddGold(valueOfGold);
+			added = true;
+			((Component)this).gameObject.renderer.enabled = false;
+		}
+	}
+}

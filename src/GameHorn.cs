@@ -1,0 +1,15 @@
+using UnityEngine;
+
+[System.Serializable]
+public class GameHorn : MonoBehaviour {
+	public AudioClip CarHorn;
+	
+	public void OnTriggerEnter (Collider other) {
+		if (other.gameObject.name == "Player") audio.PlayOneShot(CarHorn);
+		((Component)this).gameObject.renderer.enabled = true;
+	}
+	
+	public void OnTriggerExit (Collider other) {
+		((Component)this).gameObject.renderer.enabled = false;
+	}
+}

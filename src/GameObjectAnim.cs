@@ -1,0 +1,65 @@
+using UnityEngine;
+
+[System.Serializable]
+[RequireComponent (typeof(AudioSource))]
+public class GameObjectAnim : MonoBehaviour {
+	public bool destroyThis;
+	public bool destroyOther;
+	public float force;
+	public float minus_m_z;
+	public bool CanCollide = true;
+	
+	private object startPos;
+	private object startRot;
+	private bool collided;
+	
+	private CarDataScript carData;
+	
+	public void Start () {
+		startPos = transform.position;
+		startRot = transform.rotation;
+		
+		carData = (CarDataScript) FindObjectOfType(typeof(CarDataScript));
+	}
+	
+	public void resetEverything () {
+		if (CanCollide) {
+			collided = false;
+			gameObject.rigidbody.useGravity = false;
+			gameObject.rigidbody.velocity = Vector3.zero;
+			gameObject.rigidbody.angularVelocity = Vector3.zero;
+		}
+		transform.position = (Vector3)startPos;
+		transform.rotation = (Quaternion)startRot;
+	}
+	
+	public void FixedUpdate () {
+		if (!collided) {
+			float zVal1 = gameObject.transform.position.z-(carData.GetActualSpeed()-force);
+			Vector3 tempPos1 = gameObject.transform.position;
+			tempPos1.z = zVal1;
+			gameObject.transform.position = tempPos1;
+		}
+		else {
+			float zVal0 = gameObject.transform.position.z-carData.GetActualSpeed();
+			Vector3 tempPos0 = gameObject.transform.position;
+			tempPos0.z = zVal0;
+			gameObject.transform.position = tempPos0;
+		}
+		
+		if (gameObject.transform.position.z >= minus_m_z) resetEverything();
+	}
+	
+	public void OnCollisionEnter (Collision collision) {
+		
+		collided = true;
+		collider.attachedRigidbody.useGravity = true;
+		
+		if (gameObject.transform.position.z <= 450)	resetEverything();
+	}
+	
+	public void OnCollisionExit (Collision collision) {
+		if (destroyOther) Destroy(collision.gameObject);
+		if (destroyThis) Destroy(gameObject);
+	}
+}

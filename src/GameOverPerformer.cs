@@ -1,0 +1,45 @@
+using UnityEngine;
+using System;
+using System.Collections;
+
+[System.Serializable]
+public class GameOverPerformer : MonoBehaviour {
+	private GameObject ship;
+	private GoldScript golddd;
+	
+	public System.Collections.IEnumerator OnCollisionEnter (Collision collision) {
+		if (collision.gameObject.name == "Player") {
+			yield return new WaitForSeconds (0.3f);
+			
+			ship = GameObject.Find("CameraMain");
+			ship.camera.enabled = false;
+			
+			ship = GameObject.Find("CameraDash");
+			ship.camera.enabled = false;
+			
+			ship = GameObject.Find("CameraOver");
+			ship.camera.enabled = true;
+			
+			ship = GameObject.Find("TextOver");
+			ship.renderer.enabled = true;
+			
+			ship = GameObject.Find("TextMenu");
+			ship.renderer.enabled = true;
+			ship.collider.enabled = true;
+			
+			ship = GameObject.Find("CarData");
+			UnityEngine.Object.Destroy(ship);
+			
+			ship = GameObject.Find("TextRestart");
+			ship.renderer.enabled = true;
+			ship.collider.enabled = true;
+			
+			golddd = (GoldScript) FindObjectOfType(typeof(GoldScript));
+			golddd.SaveGoldToPref();
+			
+			if (collision.gameObject != null) {
+				UnityEngine.Object.Destroy(collision.gameObject);
+			}
+		}
+	}
+}
