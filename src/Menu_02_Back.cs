@@ -93,7 +93,7 @@ public class Menu_02_Back : MonoBehaviour
 				selObject.transform.position = position;
 				for (i = 0; i < 5; i++)
 				{
-					selObject = GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("car_0", pr_hov_car - 1), "_des_0"), i));
+					selObject = GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("car_0", pr_hov_car), "_des_0"), i));
 					selObject.renderer.enabled = false;
 				}
 				phase = 2;

@@ -40,6 +40,8 @@ public class Menu_02_Right : MonoBehaviour
 			pr_sel_car = PlayerPrefs.GetInt("pr_sel_car");
 		}
 		pr_hov_car = pr_sel_car;
+		PlayerPrefs.SetInt("pr_sel_car", pr_sel_car);
+		PlayerPrefs.SetInt("pr_hov_car", pr_hov_car);
 	}
 
 	public virtual void HideButtons()
