@@ -118,9 +118,9 @@ public static class Levels
 		traffic.minus_m_z = 600;
 		GameGoldAnim coin = At("GoldCoin", 0, 0, 30).AddComponent<GameGoldAnim>();
 		coin.so_crash = Clip("coin", 0.5f);
-		coin.minus_m_z = 600;
+		coin.minus_m_z = -20;
 		At("GameBushAnim", -12, 0, 40).AddComponent<GameBushAnim>().force = 0.05f;
-		At("GameStaticAnim", 12, 0, 80).AddComponent<GameStaticAnim>().minus_m_z = 600;
+		At("GameStaticAnim", 12, 0, 80).AddComponent<GameStaticAnim>().minus_m_z = -20;
 		GameAnimTwoDir crossing = At("GameAnimTwoDir", -20, 0, 100).AddComponent<GameAnimTwoDir>();
 		crossing.explosion = new GameObject("explosion");
 		crossing.explosion_perform = true;

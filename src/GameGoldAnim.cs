@@ -18,6 +18,7 @@ public class GameGoldAnim : MonoBehaviour {
 	
 	public void resetEverything () {
 		float cashMinus = gameObject.transform.position.z - minus_m_z;
+		transform.position = (Vector3)startPos;
 		if (minus_m_z != 0) {
 			float zVal0 = gameObject.transform.position.z + cashMinus;
 			Vector3 tempPos0 = gameObject.transform.position;
@@ -26,7 +27,6 @@ public class GameGoldAnim : MonoBehaviour {
 		}
 		added = false;
 		((Component)this).gameObject.renderer.enabled = true;
-		transform.position = (Vector3)startPos;
 	}
 	
 	public void FixedUpdate () {
@@ -35,7 +35,7 @@ public class GameGoldAnim : MonoBehaviour {
 		tempPos1.z = zVal1;
 		gameObject.transform.position = tempPos1;
 		
-		if (gameObject.transform.position.z >= minus_m_z) resetEverything();
+		if (gameObject.transform.position.z <= minus_m_z) resetEverything();
 	}
 	
 	public void OnTriggerEnter (Collider myTrigger) {

@@ -18,13 +18,13 @@ public class GameIndependentAnim : MonoBehaviour {
 	
 	public void Start () {
 		startPos = transform.localPosition;
-		startRot = transform.localPosition;
+		startRot = transform.localRotation;
 	}
 	
 	public void resetEverything () {
 		float cashMinus = gameObject.transform.localPosition.z - minus_m_z;
 		transform.localPosition = (Vector3)startPos;
-		transform.localPosition = (Vector3)startRot;
+		transform.localRotation = (Quaternion)startRot;
 		if (minus_m_z != 0) {
 			float zVal0 = gameObject.transform.localPosition.z + cashMinus;
 			Vector3 tempPos0 = gameObject.transform.localPosition;

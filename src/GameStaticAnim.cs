@@ -43,7 +43,7 @@ public class GameStaticAnim : MonoBehaviour {
 		tempPos.z = zVal;
 		gameObject.transform.position = tempPos;
 		
-		if (gameObject.transform.position.z >= minus_m_z)	resetEverything();
+		if (gameObject.transform.position.z <= minus_m_z)	resetEverything();
 	}
 	
 	public void OnCollisionEnter (Collision collision) {

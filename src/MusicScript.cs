@@ -73,6 +73,7 @@ public class MusicScript : MonoBehaviour
 	
 	public virtual void  OnMouseUp ()
 	{
+		StopCoroutine("HideBar");
 		i = Random.Range(0, sounds.Length);
 		SetSongTitle(i);
 		audio.clip = sounds[i];

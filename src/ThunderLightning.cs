@@ -19,7 +19,7 @@ public class ThunderLightning : MonoBehaviour
 				StartCoroutine("MyCoroutine");
 			signal = true;
 		}
-		if ((Time.fixedTime % 2) != 0)
+		if ((Time.fixedTime % 33) != 0)
 			signal = false;
 	}
 	

@@ -182,6 +182,10 @@ public class RaceTests : Play
 		Run("send GoldCoin OnTriggerEnter Player");
 		Assert.Equal("5", Text("GoldD"));
 		Assert.False(Shown("GoldCoin"));
+		Place("GoldCoin", 0, 0, -19.9f);
+		Run("wait 0.02");
+		Assert.True(Shown("GoldCoin"));
+		Assert.InRange(At("GoldCoin").z, 29, 30);
 	}
 
 	[Fact]
@@ -231,6 +235,9 @@ public class RaceTests : Play
 		Place("GameStaticAnim", 12, 0, 1);
 		Run("wait 0.2");
 		Assert.Equal(-1.4f, At("GameStaticAnim").z, 3);
+		Place("GameStaticAnim", 12, 0, -19.9f);
+		Run("wait 0.02");
+		Assert.Equal(79.86f, At("GameStaticAnim").z, 3);
 		Run("send GameStaticAnim OnCollisionEnter car", "wait 0.02");
 		Assert.NotNull(Find("car"));
 		GameStaticAnim post = Script<GameStaticAnim>("GameStaticAnim");

@@ -19,6 +19,7 @@ namespace UnityEngine
 		private class Routine
 		{
 			public MonoBehaviour owner;
+			public string name;
 			public IEnumerator body;
 			public double at;
 		}
@@ -81,7 +82,7 @@ namespace UnityEngine
 				else if (now >= r.at - 1e-4)
 				{
 					routines.Remove(r);
-					Run(r.owner, r.body);
+					Run(r.owner, r.name, r.body);
 				}
 			EndFrame();
 		}
@@ -111,7 +112,7 @@ namespace UnityEngine
 		}
 
 		// Runs a coroutine to its next yield and keeps it until its WaitForSeconds has run out.
-		internal static void Run(MonoBehaviour owner, IEnumerator body)
+		internal static void Run(MonoBehaviour owner, string name, IEnumerator body)
 		{
 			try
 			{
@@ -124,7 +125,12 @@ namespace UnityEngine
 				return;
 			}
 			WaitForSeconds wait = body.Current as WaitForSeconds;
-			routines.Add(new Routine { owner = owner, body = body, at = now + (wait == null ? 0 : wait.seconds) });
+			routines.Add(new Routine { owner = owner, name = name, body = body, at = now + (wait == null ? 0 : wait.seconds) });
+		}
+
+		internal static void Stop(MonoBehaviour owner, string name)
+		{
+			routines.RemoveAll(r => r.owner == owner && r.name == name);
 		}
 
 		internal static void Report(MonoBehaviour script, Exception e)

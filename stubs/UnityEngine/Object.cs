@@ -192,6 +192,11 @@ namespace UnityEngine
 			Call(methodName, null);
 		}
 
+		public void StopCoroutine(string methodName)
+		{
+			Engine.Stop(this, methodName);
+		}
+
 		// Calls a method of this script by name, as the engine does for its messages; one that
 		// returns IEnumerator runs as a coroutine. False when the script has no such method.
 		internal bool Call(string methodName, object value)
@@ -203,7 +208,7 @@ namespace UnityEngine
 			{
 				object result = method.Invoke(this, method.GetParameters().Length == 0 ? null : new object[] { value });
 				if (result is IEnumerator)
-					Engine.Run(this, (IEnumerator)result);
+					Engine.Run(this, methodName, (IEnumerator)result);
 			}
 			catch (TargetInvocationException e)
 			{
