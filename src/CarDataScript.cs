@@ -17,7 +17,7 @@ public class CarDataScript : MonoBehaviour
 
 	private int state;
 
-	private float x;
+	private float gear_range;
 
 	private int act_gear;
 
@@ -34,7 +34,7 @@ public class CarDataScript : MonoBehaviour
 		car_speed = 1f;
 		actual_car_speed = 0.24f;
 		state = 1;
-		x = 1f;
+		gear_range = 1f;
 		pr_sel_car = 1;
 	}
 
@@ -95,7 +95,7 @@ public class CarDataScript : MonoBehaviour
 			}
 		}
 		carModel = GameObject.Find(RuntimeServices.op_Addition(RuntimeServices.op_Addition("car_0", PlayerPrefs.GetInt("pr_sel_car")), "_body"));
-		x = car_speed / 5f;
+		gear_range = car_speed / 5f;
 		if (pr_sel_car == 8)
 		{
 			audio.clip = gears[1];
@@ -127,9 +127,9 @@ public class CarDataScript : MonoBehaviour
 		{
 			actual_car_speed -= 0.0024f;
 		}
-		carModel.audio.pitch = 0.7f + actual_car_speed % x / x;
+		carModel.audio.pitch = 0.7f + actual_car_speed % gear_range / gear_range;
 		prev_gear = act_gear;
-		act_gear = (int)(actual_car_speed / x);
+		act_gear = (int)(actual_car_speed / gear_range);
 		if (prev_gear != act_gear)
 		{
 			StartCoroutine("GearChange");
@@ -181,7 +181,7 @@ public class CarDataScript : MonoBehaviour
 
 	public virtual float GetRPM()
 	{
-		return actual_car_speed % x / x;
+		return actual_car_speed % gear_range / gear_range;
 	}
 
 	public virtual void Accelerate()

@@ -35,11 +35,11 @@ public class GameAnimTwoDir : MonoBehaviour {
 	}
 	
 	public void resetEverything () {
-		float cashMinus = gameObject.transform.position.z - minus_m_z;
+		float overshoot = gameObject.transform.position.z - minus_m_z;
 		transform.position = (Vector3)startPos;
 		transform.rotation = (Quaternion)startRot;
 		if (minus_m_z != 0) {
-			float zVal0 = gameObject.transform.position.z + cashMinus;
+			float zVal0 = gameObject.transform.position.z + overshoot;
 			Vector3 tempPos0 = gameObject.transform.position;
 			tempPos0.z = zVal0;
 			gameObject.transform.position = tempPos0;

@@ -22,11 +22,11 @@ public class GameIndependentAnim : MonoBehaviour {
 	}
 	
 	public void resetEverything () {
-		float cashMinus = gameObject.transform.localPosition.z - minus_m_z;
+		float overshoot = gameObject.transform.localPosition.z - minus_m_z;
 		transform.localPosition = (Vector3)startPos;
 		transform.localRotation = (Quaternion)startRot;
 		if (minus_m_z != 0) {
-			float zVal0 = gameObject.transform.localPosition.z + cashMinus;
+			float zVal0 = gameObject.transform.localPosition.z + overshoot;
 			Vector3 tempPos0 = gameObject.transform.localPosition;
 			tempPos0.z = zVal0;
 			gameObject.transform.localPosition = tempPos0;

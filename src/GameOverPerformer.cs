@@ -5,7 +5,7 @@ using System.Collections;
 [System.Serializable]
 public class GameOverPerformer : MonoBehaviour {
 	private GameObject ship;
-	private GoldScript golddd;
+	private GoldScript gold;
 	
 	public System.Collections.IEnumerator OnCollisionEnter (Collision collision) {
 		if (collision.gameObject.name == "Player") {
@@ -34,8 +34,8 @@ public class GameOverPerformer : MonoBehaviour {
 			ship.renderer.enabled = true;
 			ship.collider.enabled = true;
 			
-			golddd = (GoldScript) FindObjectOfType(typeof(GoldScript));
-			golddd.SaveGoldToPref();
+			gold = (GoldScript) FindObjectOfType(typeof(GoldScript));
+			gold.SaveGoldToPref();
 			
 			if (collision.gameObject != null) {
 				UnityEngine.Object.Destroy(collision.gameObject);

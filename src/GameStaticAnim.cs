@@ -28,10 +28,10 @@ public class GameStaticAnim : MonoBehaviour {
 	}
 	
 	public void resetEverything () {
-		float cashMinus = gameObject.transform.position.z - minus_m_z;
+		float overshoot = gameObject.transform.position.z - minus_m_z;
 		transform.position = (Vector3)startPos;
 		transform.rotation = (Quaternion)startRot;
-		float zVal0 = gameObject.transform.position.z + cashMinus;
+		float zVal0 = gameObject.transform.position.z + overshoot;
 		Vector3 tempPos0 = gameObject.transform.position;
 		tempPos0.z = zVal0;
 		gameObject.transform.position = tempPos0;

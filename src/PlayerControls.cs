@@ -23,7 +23,7 @@ public class PlayerControls : MonoBehaviour
 	private GameObject carModel;
 	private int i;
 	private int pr_sel_car;
-	private GoldScript golddd;
+	private GoldScript gold;
 	private CarDataScript carData;
 	private int pr_game_mode = 1;
 	private Vector3 accelerator;
@@ -130,7 +130,7 @@ public class PlayerControls : MonoBehaviour
 		v3.z = x; 
 		ship.transform.position = v3; 
 		
-		golddd = (GoldScript)FindObjectOfType(typeof(GoldScript));
+		gold = (GoldScript)FindObjectOfType(typeof(GoldScript));
 		carData = (CarDataScript)FindObjectOfType(typeof(CarDataScript));
 	}
 	
@@ -250,7 +250,7 @@ public class PlayerControls : MonoBehaviour
 		ship = GameObject.Find("TextRestart");
 		ship.renderer.enabled = true;
 		ship.collider.enabled = true;
-		golddd.SaveGoldToPref();
+		gold.SaveGoldToPref();
 	}
 	
 	public virtual IEnumerator OnCollisionExit (Collision collision)
@@ -286,13 +286,13 @@ public class PlayerControls : MonoBehaviour
 					ship = GameObject.Find("TextRestart");
 					ship.renderer.enabled = true;
 					ship.collider.enabled = true;
-					golddd.SaveGoldToPref();
+					gold.SaveGoldToPref();
 					Destroy(gameObject);
 				}
 			}
 			else
 				if (((GameObject)collision.gameObject).name == "car")
-					golddd.AddGold(27);
+					gold.AddGold(27);
 		}
 	}
 }

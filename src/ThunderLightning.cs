@@ -16,14 +16,14 @@ public class ThunderLightning : MonoBehaviour
 		if ((Time.fixedTime % 33) == 0 && !signal )
 		{
 			if (Time.fixedTime != 0)
-				StartCoroutine("MyCoroutine");
+				StartCoroutine("Flash");
 			signal = true;
 		}
 		if ((Time.fixedTime % 33) != 0)
 			signal = false;
 	}
 	
-	public virtual IEnumerator MyCoroutine ()
+	public virtual IEnumerator Flash ()
 	{
 		gameObject.light.enabled = true;
 		audio.PlayOneShot(so_thunder);
