@@ -13,7 +13,7 @@ public class CarDataScript : MonoBehaviour
 
 	private float actual_car_speed;
 
-	private UnityEngine.GameObject carModel;
+	private GameObject carModel;
 
 	private int state;
 
@@ -23,7 +23,7 @@ public class CarDataScript : MonoBehaviour
 
 	private int prev_gear;
 
-	public UnityEngine.AudioClip[] gears;
+	public AudioClip[] gears;
 
 	private int pr_sel_car;
 
@@ -110,20 +110,20 @@ public class CarDataScript : MonoBehaviour
 	{
 		if (state == 4)
 		{
-			if (!(actual_car_speed <= 0.25f))
+			if (actual_car_speed > 0.25f)
 			{
 				actual_car_speed -= 0.01f;
 			}
 		}
-		else if (!(actual_car_speed >= 0.98f * car_speed) && state == 2)
+		else if (actual_car_speed < 0.98f * car_speed && state == 2)
 		{
 			actual_car_speed += car_speed / 666f;
 		}
-		else if (!(actual_car_speed <= 0.25f) && state == 3)
+		else if (actual_car_speed > 0.25f && state == 3)
 		{
 			actual_car_speed -= car_speed / 222f;
 		}
-		else if (!(actual_car_speed <= 0.25f))
+		else if (actual_car_speed > 0.25f)
 		{
 			actual_car_speed -= 0.0024f;
 		}
@@ -166,12 +166,12 @@ public class CarDataScript : MonoBehaviour
 
 	public virtual float GetActualSpeedSide()
 	{
-		return actual_car_speed * Mathf.Sin((float)angle * ((float)Math.PI / 180f));
+		return actual_car_speed * Mathf.Sin(angle * Mathf.Deg2Rad);
 	}
 
 	public virtual float GetActualSpeed()
 	{
-		return actual_car_speed * Mathf.Cos((float)angle * ((float)Math.PI / 180f));
+		return actual_car_speed * Mathf.Cos(angle * Mathf.Deg2Rad);
 	}
 
 	public virtual float GetCarSpeed()
@@ -186,7 +186,7 @@ public class CarDataScript : MonoBehaviour
 
 	public virtual void Accelerate()
 	{
-		if (state != 4 && !(carModel == null))
+		if (state != 4 && carModel != null)
 		{
 			Quaternion rotation = carModel.transform.rotation;
 			Vector3 eulerAngles = rotation.eulerAngles;
@@ -212,7 +212,7 @@ public class CarDataScript : MonoBehaviour
 
 	public virtual void GoIdle()
 	{
-		if (state != 4 && !(carModel == null))
+		if (state != 4 && carModel != null)
 		{
 			Quaternion rotation = carModel.transform.rotation;
 			Vector3 eulerAngles = rotation.eulerAngles;

@@ -20,8 +20,8 @@ public class GameAnimTwoDir : MonoBehaviour {
 	public float minus_m_y;
 	public float minus_m_z;
 	
-	private object startPos;
-	private object startRot;
+	private Vector3 startPos;
+	private Quaternion startRot;
 	private float s_y;
 	private ContactPoint contact;
 	private GameObject thisExplosion;
@@ -36,8 +36,8 @@ public class GameAnimTwoDir : MonoBehaviour {
 	
 	public void resetEverything () {
 		float overshoot = gameObject.transform.position.z - minus_m_z;
-		transform.position = (Vector3)startPos;
-		transform.rotation = (Quaternion)startRot;
+		transform.position = startPos;
+		transform.rotation = startRot;
 		if (minus_m_z != 0) {
 			float zVal0 = gameObject.transform.position.z + overshoot;
 			Vector3 tempPos0 = gameObject.transform.position;

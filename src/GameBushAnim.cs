@@ -3,7 +3,7 @@ using UnityEngine;
 [System.Serializable]
 public class GameBushAnim : MonoBehaviour {
 	public float force;
-	private object startPos;
+	private Vector3 startPos;
 	private CarDataScript carData;
 	
 	public void Start () {
@@ -12,7 +12,7 @@ public class GameBushAnim : MonoBehaviour {
 	}
 	
 	public void resetEverything () {
-		transform.position = (Vector3)startPos;
+		transform.position = startPos;
 	}
 	
 	public void FixedUpdate () {

@@ -12,26 +12,22 @@ public class GameGaugeRPM : MonoBehaviour
 
 	private float pos;
 
-	public GameGaugeRPM()
-	{
-	}
-
 	public virtual void Start()
 	{
-		carData = (CarDataScript)UnityEngine.Object.FindObjectOfType(typeof(CarDataScript));
+		carData = (CarDataScript)FindObjectOfType(typeof(CarDataScript));
 	}
 
 	public virtual void FixedUpdate()
 	{
-		if (!(pos >= carData.GetRPM()))
+		if (pos < carData.GetRPM())
 		{
 			pos += 0.02f;
 		}
-		else if (!(pos <= carData.GetRPM()))
+		else if (pos > carData.GetRPM())
 		{
 			pos -= 0.02f;
 		}
-		float angleZ = (float)startPos - pos * (float)range;
+		float angleZ = startPos - pos * range;
 		Quaternion rotation = gameObject.transform.rotation;
 		Vector3 eulerAngles = rotation.eulerAngles;
 		eulerAngles.z = angleZ;

@@ -7,7 +7,7 @@ public class GameGoldAnim : MonoBehaviour {
 	public float minus_m_z;
 	public int valueOfGold = 5;
 	
-	private object startPos;
+	private Vector3 startPos;
 	private bool added;
 	private CarDataScript carData;
 	
@@ -18,7 +18,7 @@ public class GameGoldAnim : MonoBehaviour {
 	
 	public void resetEverything () {
 		float overshoot = gameObject.transform.position.z - minus_m_z;
-		transform.position = (Vector3)startPos;
+		transform.position = startPos;
 		if (minus_m_z != 0) {
 			float zVal0 = gameObject.transform.position.z + overshoot;
 			Vector3 tempPos0 = gameObject.transform.position;
@@ -26,7 +26,7 @@ public class GameGoldAnim : MonoBehaviour {
 			gameObject.transform.position = tempPos0;
 		}
 		added = false;
-		((Component)this).gameObject.renderer.enabled = true;
+		gameObject.renderer.enabled = true;
 	}
 	
 	public void FixedUpdate () {
@@ -45,7 +45,7 @@ public class GameGoldAnim : MonoBehaviour {
 			gold = (GoldScript)FindObjectOfType(typeof(GoldScript));
 			gold.AddGold(valueOfGold);
 			added = true;
-			((Component)this).gameObject.renderer.enabled = false;
+			gameObject.renderer.enabled = false;
 		}
 	}
 }

@@ -6,10 +6,10 @@ public class GameHorn : MonoBehaviour {
 	
 	public void OnTriggerEnter (Collider other) {
 		if (other.gameObject.name == "Player") audio.PlayOneShot(CarHorn);
-		((Component)this).gameObject.renderer.enabled = true;
+		gameObject.renderer.enabled = true;
 	}
 	
 	public void OnTriggerExit (Collider other) {
-		((Component)this).gameObject.renderer.enabled = false;
+		gameObject.renderer.enabled = false;
 	}
 }

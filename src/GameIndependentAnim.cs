@@ -13,8 +13,8 @@ public class GameIndependentAnim : MonoBehaviour {
 	public float minus_m_y;
 	public float minus_m_z;
 	
-	private object startPos;
-	private object startRot;
+	private Vector3 startPos;
+	private Quaternion startRot;
 	
 	public void Start () {
 		startPos = transform.localPosition;
@@ -23,8 +23,8 @@ public class GameIndependentAnim : MonoBehaviour {
 	
 	public void resetEverything () {
 		float overshoot = gameObject.transform.localPosition.z - minus_m_z;
-		transform.localPosition = (Vector3)startPos;
-		transform.localRotation = (Quaternion)startRot;
+		transform.localPosition = startPos;
+		transform.localRotation = startRot;
 		if (minus_m_z != 0) {
 			float zVal0 = gameObject.transform.localPosition.z + overshoot;
 			Vector3 tempPos0 = gameObject.transform.localPosition;

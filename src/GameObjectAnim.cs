@@ -9,8 +9,8 @@ public class GameObjectAnim : MonoBehaviour {
 	public float minus_m_z;
 	public bool CanCollide = true;
 	
-	private object startPos;
-	private object startRot;
+	private Vector3 startPos;
+	private Quaternion startRot;
 	private bool collided;
 	
 	private CarDataScript carData;
@@ -29,8 +29,8 @@ public class GameObjectAnim : MonoBehaviour {
 			gameObject.rigidbody.velocity = Vector3.zero;
 			gameObject.rigidbody.angularVelocity = Vector3.zero;
 		}
-		transform.position = (Vector3)startPos;
-		transform.rotation = (Quaternion)startRot;
+		transform.position = startPos;
+		transform.rotation = startRot;
 	}
 	
 	public void FixedUpdate () {

@@ -28,7 +28,7 @@ public class GameOverPerformer : MonoBehaviour {
 			ship.collider.enabled = true;
 			
 			ship = GameObject.Find("CarData");
-			UnityEngine.Object.Destroy(ship);
+			Destroy(ship);
 			
 			ship = GameObject.Find("TextRestart");
 			ship.renderer.enabled = true;
@@ -38,7 +38,7 @@ public class GameOverPerformer : MonoBehaviour {
 			gold.SaveGoldToPref();
 			
 			if (collision.gameObject != null) {
-				UnityEngine.Object.Destroy(collision.gameObject);
+				Destroy(collision.gameObject);
 			}
 		}
 	}

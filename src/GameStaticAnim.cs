@@ -13,8 +13,8 @@ public class GameStaticAnim : MonoBehaviour {
 	
 	private GameObject ship;
 	
-	private object startPos;
-	private object startRot;
+	private Vector3 startPos;
+	private Quaternion startRot;
 	private float s_y;
 	private ContactPoint contact;
 	private GameObject thisExplosion;
@@ -29,8 +29,8 @@ public class GameStaticAnim : MonoBehaviour {
 	
 	public void resetEverything () {
 		float overshoot = gameObject.transform.position.z - minus_m_z;
-		transform.position = (Vector3)startPos;
-		transform.rotation = (Quaternion)startRot;
+		transform.position = startPos;
+		transform.rotation = startRot;
 		float zVal0 = gameObject.transform.position.z + overshoot;
 		Vector3 tempPos0 = gameObject.transform.position;
 		tempPos0.z = zVal0;

@@ -16,7 +16,7 @@ public class GoldScript : MonoBehaviour {
 		((TextMesh)number.GetComponent(typeof(TextMesh))).text = "0";
 		number = GameObject.Find("GoldD");
 		((TextMesh)number.GetComponent(typeof(TextMesh))).text = "0";
-		if (((Behaviour)cam1).enabled) {
+		if (cam1.enabled) {
 			number = GameObject.Find("GoldM");
 			number.renderer.enabled = false;
 		}
@@ -33,7 +33,7 @@ public class GoldScript : MonoBehaviour {
 	public void AddGold (int addThis) {
 		gold += addThis;
 		
-		if (((Behaviour)cam1).enabled) number = GameObject.Find("GoldD");
+		if (cam1.enabled) number = GameObject.Find("GoldD");
 		else number = GameObject.Find("GoldM");
 		
 		((TextMesh)number.GetComponent(typeof(TextMesh))).text = "" + gold;

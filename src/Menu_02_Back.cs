@@ -7,7 +7,7 @@ public class Menu_02_Back : MonoBehaviour
 {
 	private int pr_hov_car;
 
-	private UnityEngine.GameObject selObject;
+	private GameObject selObject;
 
 	private int i;
 
@@ -80,7 +80,7 @@ public class Menu_02_Back : MonoBehaviour
 		if (phase == 1)
 		{
 			selObject = GameObject.Find(RuntimeServices.op_Addition("car_0", pr_hov_car));
-			if (!(selObject.transform.position.z >= 50) && !(selObject.transform.position.z <= -1))
+			if (selObject.transform.position.z < 50 && selObject.transform.position.z > -1)
 			{
 				Vector3 position = selObject.transform.position;
 				position.z = selObject.transform.position.z + (0.01f + Mathf.Abs(selObject.transform.position.z) / 15f);
@@ -102,7 +102,7 @@ public class Menu_02_Back : MonoBehaviour
 		else
 		{
 			selObject = GameObject.Find(RuntimeServices.op_Addition("car_0", PlayerPrefs.GetInt("pr_sel_car")));
-			if (!(selObject.transform.position.z >= 0f))
+			if (selObject.transform.position.z < 0f)
 			{
 				Vector3 position = selObject.transform.position;
 				position.z = selObject.transform.position.z + (0.01f + Mathf.Abs(selObject.transform.position.z) / 15f);

@@ -9,7 +9,7 @@ public class Menu_02_Right : MonoBehaviour
 
 	private int pr_hov_car;
 
-	private UnityEngine.GameObject selObject;
+	private GameObject selObject;
 
 	private int i;
 
@@ -95,7 +95,7 @@ public class Menu_02_Right : MonoBehaviour
 			if (phase == 1)
 			{
 				selObject = GameObject.Find(RuntimeServices.op_Addition("car_0", pr_hov_car - 1));
-				if (!(selObject.transform.position.z >= 50) && !(selObject.transform.position.z <= -1))
+				if (selObject.transform.position.z < 50 && selObject.transform.position.z > -1)
 				{
 					Vector3 position = selObject.transform.position;
 					position.z = selObject.transform.position.z + (0.04f + Mathf.Abs(selObject.transform.position.z) / 15f);
@@ -122,7 +122,7 @@ public class Menu_02_Right : MonoBehaviour
 			else
 			{
 				selObject = GameObject.Find(RuntimeServices.op_Addition("car_0", pr_hov_car));
-				if (!(selObject.transform.position.z >= 0f))
+				if (selObject.transform.position.z < 0f)
 				{
 					Vector3 position = selObject.transform.position;
 					position.z = selObject.transform.position.z + (0.01f + Mathf.Abs(selObject.transform.position.z) / 15f);
@@ -159,7 +159,7 @@ public class Menu_02_Right : MonoBehaviour
 		if (phase == 1)
 		{
 			selObject = GameObject.Find(RuntimeServices.op_Addition("car_0", pr_hov_car + 1));
-			if (!(selObject.transform.position.z >= 50) && !(selObject.transform.position.z <= -1))
+			if (selObject.transform.position.z < 50 && selObject.transform.position.z > -1)
 			{
 				Vector3 position = selObject.transform.position;
 				position.z = selObject.transform.position.z + (0.01f + Mathf.Abs(selObject.transform.position.z) / 15f);
@@ -186,7 +186,7 @@ public class Menu_02_Right : MonoBehaviour
 		else
 		{
 			selObject = GameObject.Find(RuntimeServices.op_Addition("car_0", pr_hov_car));
-			if (!(selObject.transform.position.z >= 0f))
+			if (selObject.transform.position.z < 0f)
 			{
 				Vector3 position = selObject.transform.position;
 				position.z = selObject.transform.position.z + (0.01f + Mathf.Abs(selObject.transform.position.z) / 15f);

@@ -9,7 +9,7 @@ public class Menu_02_Unlock : MonoBehaviour
 
 	private int pr_gold;
 
-	private UnityEngine.GameObject selObject;
+	private GameObject selObject;
 
 	private int theprice;
 

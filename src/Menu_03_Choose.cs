@@ -9,7 +9,7 @@ public class Menu_03_Choose : MonoBehaviour
 
 	private int pr_hov_lev;
 
-	private UnityEngine.GameObject selObject;
+	private GameObject selObject;
 
 	public virtual void OnMouseUp()
 	{

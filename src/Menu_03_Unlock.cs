@@ -9,7 +9,7 @@ public class Menu_03_Unlock : MonoBehaviour
 
 	private int pr_gold;
 
-	private UnityEngine.GameObject selObject;
+	private GameObject selObject;
 
 	private int theprice;
 
@@ -27,7 +27,7 @@ public class Menu_03_Unlock : MonoBehaviour
 		{
 			theprice = 20000;
 		}
-		if (!(pr_gold >= theprice))
+		if (pr_gold < theprice)
 		{
 			return;
 		}

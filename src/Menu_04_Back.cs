@@ -5,13 +5,9 @@ using UnityEngine;
 [Serializable]
 public class Menu_04_Back : MonoBehaviour
 {
-	private UnityEngine.GameObject selObject;
+	private GameObject selObject;
 
 	private int i;
-
-	public Menu_04_Back()
-	{
-	}
 
 	public virtual void OnMouseUp()
 	{

@@ -6,7 +6,7 @@ public class Menu_04_Music : MonoBehaviour
 {
 	private int pr_sound;
 
-	private UnityEngine.GameObject selObject;
+	private GameObject selObject;
 
 	public bool isOff;
 

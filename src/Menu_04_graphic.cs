@@ -7,7 +7,7 @@ public class Menu_04_graphic : MonoBehaviour
 {
 	private int pr_graphic;
 
-	private UnityEngine.GameObject selObject;
+	private GameObject selObject;
 
 	public Menu_04_graphic()
 	{
@@ -17,16 +17,16 @@ public class Menu_04_graphic : MonoBehaviour
 	public virtual void OnMouseUp()
 	{
 		pr_graphic = PlayerPrefs.GetInt("pr_graphic");
-		if (!(((UnityEngine.Object)gameObject).name != RuntimeServices.op_Addition("menu_04_0", 3 + pr_graphic)))
+		if (gameObject.name == RuntimeServices.op_Addition("menu_04_0", 3 + pr_graphic))
 		{
 			return;
 		}
 		PlayerPrefs.SetInt("pr_restart", 1);
-		if (((UnityEngine.Object)gameObject).name == "menu_04_03")
+		if (gameObject.name == "menu_04_03")
 		{
 			PlayerPrefs.SetInt("pr_graphic", 0);
 		}
-		else if (((UnityEngine.Object)gameObject).name == "menu_04_04")
+		else if (gameObject.name == "menu_04_04")
 		{
 			PlayerPrefs.SetInt("pr_graphic", 1);
 		}

@@ -7,15 +7,11 @@ public class ObjectBrake : MonoBehaviour
 {
 	private CarDataScript carData;
 
-	private UnityEngine.GameObject snow_beh;
-
-	public ObjectBrake()
-	{
-	}
+	private GameObject snow_beh;
 
 	public virtual IEnumerator Start()
 	{
-		carData = (CarDataScript)UnityEngine.Object.FindObjectOfType(typeof(CarDataScript));
+		carData = (CarDataScript)FindObjectOfType(typeof(CarDataScript));
 		yield return new WaitForSeconds(0.3f);
 		snow_beh = GameObject.Find("Snowbeh");
 		snow_beh.particleSystem.emissionRate = 0f;
@@ -23,7 +19,7 @@ public class ObjectBrake : MonoBehaviour
 
 	public virtual void OnCollisionEnter(Collision collision)
 	{
-		if (!(((UnityEngine.Object)collision.collider).name != "PlayerW") || !(((UnityEngine.Object)collision.collider).name != "Player"))
+		if (collision.collider.name == "PlayerW" || collision.collider.name == "Player")
 		{
 			carData.SlowGroundEnter();
 			snow_beh.particleSystem.emissionRate = 15f;
@@ -32,7 +28,7 @@ public class ObjectBrake : MonoBehaviour
 
 	public virtual void OnCollisionExit(Collision collision)
 	{
-		if (!(((UnityEngine.Object)collision.collider).name != "PlayerW") || !(((UnityEngine.Object)collision.collider).name != "Player"))
+		if (collision.collider.name == "PlayerW" || collision.collider.name == "Player")
 		{
 			carData.SlowGroundExit();
 			snow_beh.particleSystem.emissionRate = 0f;

@@ -143,7 +143,7 @@ public class PlayerControls : MonoBehaviour
 			var v3 = gameObject.transform.position;
 			v3.z = x;
 			gameObject.transform.position = v3;
-			rigidbody.velocity = new Vector3(0,0,0);
+			rigidbody.velocity = Vector3.zero;
 		}
 		if (gameObject.transform.position.z > 2){
 			var x = gameObject.transform.position.z -0.15f;
@@ -204,7 +204,7 @@ public class PlayerControls : MonoBehaviour
 	
 	public virtual void  OnCollisionEnter (Collision collision)
 	{
-		if (((GameObject)collision.gameObject).name != "Road" && pr_game_mode == 1) {
+		if (collision.gameObject.name != "Road" && pr_game_mode == 1) {
 			audio.PlayOneShot(soundOfCrash);
 			// act_life is lowered only on exit, so this sees the count from before the current
 			// hit; with life 5, life/2 is 2, and the smoke and light removal begins once act_life
@@ -255,7 +255,7 @@ public class PlayerControls : MonoBehaviour
 	
 	public virtual IEnumerator OnCollisionExit (Collision collision)
 	{
-		if (((GameObject)collision.gameObject).name != "Road") {
+		if (collision.gameObject.name != "Road") {
 			audio.PlayOneShot(soundOfCrash);
 			if(pr_game_mode == 1)
 			{
@@ -291,7 +291,7 @@ public class PlayerControls : MonoBehaviour
 				}
 			}
 			else
-				if (((GameObject)collision.gameObject).name == "car")
+				if (collision.gameObject.name == "car")
 					gold.AddGold(27);
 		}
 	}
