@@ -39,24 +39,21 @@ public class GameAnimTwoDir : MonoBehaviour {
 		transform.position = startPos;
 		transform.rotation = startRot;
 		if (minus_m_z != 0) {
-			float zVal0 = gameObject.transform.position.z + overshoot;
-			Vector3 tempPos0 = gameObject.transform.position;
-			tempPos0.z = zVal0;
-			gameObject.transform.position = tempPos0;
+			Vector3 position = gameObject.transform.position;
+			position.z += overshoot;
+			gameObject.transform.position = position;
 		}
 	}
 	
 	public void FixedUpdate () {
-		float zVal1 = gameObject.transform.position.z-(carData.GetActualSpeed()+forceZ);
-		Vector3 tempPos1 = gameObject.transform.position;
-		tempPos1.z = zVal1;
-		gameObject.transform.position = tempPos1;
+		Vector3 position = gameObject.transform.position;
+		position.z -= carData.GetActualSpeed()+forceZ;
+		gameObject.transform.position = position;
 		
 		if (gameObject.transform.position.z < startPoint || startPoint == 0) {
-			float xVal0 = gameObject.transform.position.x+forceX;
-			Vector3 tempPos6 = gameObject.transform.position;
-			tempPos6.x = xVal0;
-			gameObject.transform.position = tempPos6;
+			position = gameObject.transform.position;
+			position.x += forceX;
+			gameObject.transform.position = position;
 		}
 		
 		if (gameObject.transform.position.z <= m_z && m_z != 0) resetEverything();

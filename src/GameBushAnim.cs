@@ -16,15 +16,13 @@ public class GameBushAnim : MonoBehaviour {
 	}
 	
 	public void FixedUpdate () {
-		float zVal0 = gameObject.transform.position.z-carData.GetActualSpeed();
-		Vector3 tempPos0 = gameObject.transform.position;
-		tempPos0.z = zVal0;
-		gameObject.transform.position = tempPos0;
+		Vector3 position = gameObject.transform.position;
+		position.z -= carData.GetActualSpeed();
+		gameObject.transform.position = position;
 		
-		float xVal0 = gameObject.transform.position.x+force;
-		Vector3 tempPos1 = gameObject.transform.position;
-		tempPos1.x = xVal0;
-		gameObject.transform.position = tempPos1;
+		position = gameObject.transform.position;
+		position.x += force;
+		gameObject.transform.position = position;
 		
 		if (gameObject.transform.position.x > 200 || gameObject.transform.position.z < (-9)) resetEverything();
 	}

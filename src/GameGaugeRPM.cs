@@ -27,10 +27,9 @@ public class GameGaugeRPM : MonoBehaviour
 		{
 			pos -= 0.02f;
 		}
-		float angleZ = startPos - pos * range;
 		Quaternion rotation = gameObject.transform.rotation;
 		Vector3 eulerAngles = rotation.eulerAngles;
-		eulerAngles.z = angleZ;
+		eulerAngles.z = startPos - pos * range;
 		rotation.eulerAngles = eulerAngles;
 		gameObject.transform.rotation = rotation;
 	}

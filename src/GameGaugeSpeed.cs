@@ -11,11 +11,10 @@ public class GameGaugeSpeed : MonoBehaviour {
 	}
 	
 	public void FixedUpdate () {
-		float zRot = startPos-carData.GetCarSpeed()*range;
-		Quaternion eulerChange0 = gameObject.transform.rotation;
-		Vector3 tempEuler0 = eulerChange0.eulerAngles;
-		tempEuler0.z = zRot;
-		eulerChange0.eulerAngles = tempEuler0;		
-		gameObject.transform.rotation = eulerChange0;
+		Quaternion rotation = gameObject.transform.rotation;
+		Vector3 eulerAngles = rotation.eulerAngles;
+		eulerAngles.z = startPos-carData.GetCarSpeed()*range;
+		rotation.eulerAngles = eulerAngles;
+		gameObject.transform.rotation = rotation;
 	}
 }

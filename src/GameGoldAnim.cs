@@ -20,20 +20,18 @@ public class GameGoldAnim : MonoBehaviour {
 		float overshoot = gameObject.transform.position.z - minus_m_z;
 		transform.position = startPos;
 		if (minus_m_z != 0) {
-			float zVal0 = gameObject.transform.position.z + overshoot;
-			Vector3 tempPos0 = gameObject.transform.position;
-			tempPos0.z = zVal0;
-			gameObject.transform.position = tempPos0;
+			Vector3 position = gameObject.transform.position;
+			position.z += overshoot;
+			gameObject.transform.position = position;
 		}
 		added = false;
 		gameObject.renderer.enabled = true;
 	}
 	
 	public void FixedUpdate () {
-		float zVal1 = gameObject.transform.position.z-carData.GetActualSpeed();
-		Vector3 tempPos1 = gameObject.transform.position;
-		tempPos1.z = zVal1;
-		gameObject.transform.position = tempPos1;
+		Vector3 position = gameObject.transform.position;
+		position.z -= carData.GetActualSpeed();
+		gameObject.transform.position = position;
 		
 		if (gameObject.transform.position.z <= minus_m_z) resetEverything();
 	}
@@ -41,8 +39,7 @@ public class GameGoldAnim : MonoBehaviour {
 	public void OnTriggerEnter (Collider myTrigger) {
 		if (myTrigger.name == "Player" && !added) {
 			audio.PlayOneShot(so_crash);
-			GoldScript gold = null;
-			gold = (GoldScript)FindObjectOfType(typeof(GoldScript));
+			GoldScript gold = (GoldScript)FindObjectOfType(typeof(GoldScript));
 			gold.AddGold(valueOfGold);
 			added = true;
 			gameObject.renderer.enabled = false;

@@ -26,28 +26,24 @@ public class GameIndependentAnim : MonoBehaviour {
 		transform.localPosition = startPos;
 		transform.localRotation = startRot;
 		if (minus_m_z != 0) {
-			float zVal0 = gameObject.transform.localPosition.z + overshoot;
-			Vector3 tempPos0 = gameObject.transform.localPosition;
-			tempPos0.z = zVal0;
-			gameObject.transform.localPosition = tempPos0;
+			Vector3 position = gameObject.transform.localPosition;
+			position.z += overshoot;
+			gameObject.transform.localPosition = position;
 		}
 	}
 	
 	public void FixedUpdate () {
-		float zVal1 = gameObject.transform.localPosition.z-forceZ;
-		Vector3 tempPos1 = gameObject.transform.localPosition;
-		tempPos1.z = zVal1;
-		gameObject.transform.localPosition = tempPos1;
+		Vector3 position = gameObject.transform.localPosition;
+		position.z -= forceZ;
+		gameObject.transform.localPosition = position;
 		
-		float xVal0 = gameObject.transform.localPosition.x-forceX;
-		Vector3 tempPos2 = gameObject.transform.localPosition;
-		tempPos2.x = xVal0;
-		gameObject.transform.localPosition = tempPos2;
+		position = gameObject.transform.localPosition;
+		position.x -= forceX;
+		gameObject.transform.localPosition = position;
 		
-		float yVal0 = gameObject.transform.localPosition.y-forceY;
-		Vector3 tempPos3 = gameObject.transform.localPosition;
-		tempPos3.y = yVal0;
-		gameObject.transform.localPosition = tempPos3;
+		position = gameObject.transform.localPosition;
+		position.y -= forceY;
+		gameObject.transform.localPosition = position;
 		
 		if (gameObject.transform.localPosition.z <= m_z && m_z != 0) resetEverything();
 		if (gameObject.transform.localPosition.y >= minus_m_y && minus_m_y != 0) resetEverything();

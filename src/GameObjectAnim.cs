@@ -35,16 +35,14 @@ public class GameObjectAnim : MonoBehaviour {
 	
 	public void FixedUpdate () {
 		if (!collided) {
-			float zVal1 = gameObject.transform.position.z-(carData.GetActualSpeed()-force);
-			Vector3 tempPos1 = gameObject.transform.position;
-			tempPos1.z = zVal1;
-			gameObject.transform.position = tempPos1;
+			Vector3 position = gameObject.transform.position;
+			position.z -= carData.GetActualSpeed()-force;
+			gameObject.transform.position = position;
 		}
 		else {
-			float zVal0 = gameObject.transform.position.z-carData.GetActualSpeed();
-			Vector3 tempPos0 = gameObject.transform.position;
-			tempPos0.z = zVal0;
-			gameObject.transform.position = tempPos0;
+			Vector3 position = gameObject.transform.position;
+			position.z -= carData.GetActualSpeed();
+			gameObject.transform.position = position;
 		}
 		
 		if (gameObject.transform.position.z >= minus_m_z) resetEverything();

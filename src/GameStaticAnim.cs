@@ -31,17 +31,15 @@ public class GameStaticAnim : MonoBehaviour {
 		float overshoot = gameObject.transform.position.z - minus_m_z;
 		transform.position = startPos;
 		transform.rotation = startRot;
-		float zVal0 = gameObject.transform.position.z + overshoot;
-		Vector3 tempPos0 = gameObject.transform.position;
-		tempPos0.z = zVal0;
-		gameObject.transform.position = tempPos0;
+		Vector3 position = gameObject.transform.position;
+		position.z += overshoot;
+		gameObject.transform.position = position;
 	}
 	
 	public void FixedUpdate () {
-		float zVal = gameObject.transform.position.z-carData.GetActualSpeed();
-		Vector3 tempPos = gameObject.transform.position;
-		tempPos.z = zVal;
-		gameObject.transform.position = tempPos;
+		Vector3 position = gameObject.transform.position;
+		position.z -= carData.GetActualSpeed();
+		gameObject.transform.position = position;
 		
 		if (gameObject.transform.position.z <= minus_m_z)	resetEverything();
 	}

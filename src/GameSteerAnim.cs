@@ -9,11 +9,10 @@ public class GameSteerAnim : MonoBehaviour {
 	}
 	
 	public void FixedUpdate () {
-		float zRot = -1.6f*carData.GetPlayerRotationTotal();
-		Quaternion eulerChange1 = gameObject.transform.rotation;
-		Vector3 tempEuler1 = eulerChange1.eulerAngles;
-		tempEuler1.z = zRot;
-		eulerChange1.eulerAngles = tempEuler1;		
-		gameObject.transform.rotation = eulerChange1;
+		Quaternion rotation = gameObject.transform.rotation;
+		Vector3 eulerAngles = rotation.eulerAngles;
+		eulerAngles.z = -1.6f*carData.GetPlayerRotationTotal();
+		rotation.eulerAngles = eulerAngles;
+		gameObject.transform.rotation = rotation;
 	}
 }

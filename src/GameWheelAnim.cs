@@ -18,34 +18,31 @@ public class GameWheelAnim : MonoBehaviour {
 		if (x) {
 			turn += turnSpeed;
 			turn = turn % 360;
-			float xRot = turn;
-			Quaternion eulerChange = gameObject.transform.localRotation;
-			Vector3 tempEuler = eulerChange.eulerAngles;
-			tempEuler.x = xRot;
-			eulerChange.eulerAngles = tempEuler;		
-			gameObject.transform.localRotation = eulerChange;
+			Quaternion rotation = gameObject.transform.localRotation;
+			Vector3 eulerAngles = rotation.eulerAngles;
+			eulerAngles.x = turn;
+			rotation.eulerAngles = eulerAngles;
+			gameObject.transform.localRotation = rotation;
 		}
 		
 		if (y) {
 			turnY += turnSpeedY;
 			turnY = turnY % 360;
-			float yRot = turnY;
-			Quaternion eulerChange0 = gameObject.transform.localRotation;
-			Vector3 tempEuler0 = eulerChange0.eulerAngles;
-			tempEuler0.y = yRot;
-			eulerChange0.eulerAngles = tempEuler0;		
-			gameObject.transform.localRotation = eulerChange0;
+			Quaternion rotation = gameObject.transform.localRotation;
+			Vector3 eulerAngles = rotation.eulerAngles;
+			eulerAngles.y = turnY;
+			rotation.eulerAngles = eulerAngles;
+			gameObject.transform.localRotation = rotation;
 		}
 		
 		if (z) {
 			turnZ += turnSpeedZ;
 			turnZ = turnZ % 360;
-			float zRot = turnZ;
-			Quaternion eulerChange1 = gameObject.transform.localRotation;
-			Vector3 tempEuler1 = eulerChange1.eulerAngles;
-			tempEuler1.z = zRot;
-			eulerChange1.eulerAngles = tempEuler1;		
-			gameObject.transform.localRotation = eulerChange1;
+			Quaternion rotation = gameObject.transform.localRotation;
+			Vector3 eulerAngles = rotation.eulerAngles;
+			eulerAngles.z = turnZ;
+			rotation.eulerAngles = eulerAngles;
+			gameObject.transform.localRotation = rotation;
 		}
 	}
 }
