@@ -1,4 +1,4 @@
-// One test a job of level 0, the menu (M1-M9 in JOBS.md), each from an empty save.
+// One test a job of level 0, the menu, each from an empty save.
 using UnityEngine;
 using Xunit;
 
@@ -15,7 +15,7 @@ public class MenuTests : Play
 	}
 
 	[Fact]
-	public void M1_BrowsingSwapsCarsAndStopsAtTheEnds()
+	public void BrowsingSwapsCarsAndStopsAtTheEnds()
 	{
 		Run("tap menu_02_02", "wait 1");
 		Assert.Equal(1, Pref("pr_hov_car"));
@@ -43,7 +43,7 @@ public class MenuTests : Play
 	}
 
 	[Fact]
-	public void M2_LeavingKeepsAnOwnedCarOrBringsTheSelectedOneBack()
+	public void LeavingKeepsAnOwnedCarOrBringsTheSelectedOneBack()
 	{
 		Run("tap menu_02_01", "wait 8");
 		Assert.InRange(At("car_01").z, 0, 0.2f);
@@ -70,7 +70,7 @@ public class MenuTests : Play
 	}
 
 	[Fact]
-	public void M3_BuyingACarTakesItsPrice()
+	public void BuyingACarTakesItsPrice()
 	{
 		Browse("menu_02_03");
 		Run("pref pr_gold 37999", "tap menu_02_04");
@@ -88,7 +88,7 @@ public class MenuTests : Play
 	}
 
 	[Fact]
-	public void M4_ChoosingALevelShowsItsInfo()
+	public void ChoosingALevelShowsItsInfo()
 	{
 		Run("tap LevelButton2");
 		Assert.Equal(2, Pref("pr_hov_lev"));
@@ -102,7 +102,7 @@ public class MenuTests : Play
 	}
 
 	[Fact]
-	public void M5_BuyingALevelTakesItsPrice()
+	public void BuyingALevelTakesItsPrice()
 	{
 		Run("tap LevelButton3", "pref pr_gold 169999", "tap menu_03_02");
 		Assert.Equal(169999, Pref("pr_gold"));
@@ -117,7 +117,7 @@ public class MenuTests : Play
 	}
 
 	[Fact]
-	public void M6_LeavingTheOptionsShowsTheMainMenu()
+	public void LeavingTheOptionsShowsTheMainMenu()
 	{
 		Run("tap menu_04_09");
 		for (int i = 1; i <= 12; i++)
@@ -130,7 +130,7 @@ public class MenuTests : Play
 	}
 
 	[Fact]
-	public void M7_MusicSwitchesOffAndOn()
+	public void MusicSwitchesOffAndOn()
 	{
 		Run("tap menu_04_012");
 		Assert.Equal(Color.cyan, Find("menu_04_012").renderer.material.color);
@@ -144,7 +144,7 @@ public class MenuTests : Play
 	}
 
 	[Fact]
-	public void M8_SoundsSwitchOffAndOn()
+	public void SoundsSwitchOffAndOn()
 	{
 		Run("tap menu_04_07");
 		Assert.Equal(Color.cyan, Find("menu_04_07").renderer.material.color);
@@ -158,7 +158,7 @@ public class MenuTests : Play
 	}
 
 	[Fact]
-	public void M9_AnotherQualityIsSavedAndReloadsTheMenu()
+	public void AnotherQualityIsSavedAndReloadsTheMenu()
 	{
 		GameObject gold = Find("menu_00_gold");
 		Run("tap menu_04_03", "wait 0.02");

@@ -1,11 +1,11 @@
-// One test a job of level 1, the race (R1-R21 in JOBS.md), and the branches those jobs rest on.
+// One test a job of level 1, the race, and the branches those jobs rest on.
 using UnityEngine;
 using Xunit;
 
 public class RaceTests : Play
 {
 	[Fact]
-	public void R1_CountdownRemovesThreeTwoOneThenItself()
+	public void CountdownRemovesThreeTwoOneThenItself()
 	{
 		Race(1, 1);
 		Run("wait 0.9");
@@ -23,7 +23,7 @@ public class RaceTests : Play
 	}
 
 	[Fact]
-	public void R2_PedalsClimbToTheCarsTopSpeedAndFallBack()
+	public void PedalsClimbToTheCarsTopSpeedAndFallBack()
 	{
 		foreach (int car in new[] { 1, 8 })
 		{
@@ -48,7 +48,7 @@ public class RaceTests : Play
 	}
 
 	[Fact]
-	public void R2_AGearChangeNodsTheBody()
+	public void AGearChangeNodsTheBody()
 	{
 		Race(1, 1);
 		Run("wait 0.1");
@@ -58,7 +58,7 @@ public class RaceTests : Play
 	}
 
 	[Fact]
-	public void R3_OnlyTheChosenCarStaysWithItsOffsetsAndLives()
+	public void OnlyTheChosenCarStaysWithItsOffsetsAndLives()
 	{
 		Race(2, 1);
 		for (int car = 1; car <= 9; car++)
@@ -75,7 +75,7 @@ public class RaceTests : Play
 	}
 
 	[Fact]
-	public void R4_TiltTurnsAndSlidesTheCarWithinItsLimits()
+	public void TiltTurnsAndSlidesTheCarWithinItsLimits()
 	{
 		Race(1, 1);
 		Run("send CarData Accelerate", "tilt 0.3", "wait 2.9");
@@ -96,7 +96,7 @@ public class RaceTests : Play
 	}
 
 	[Fact]
-	public void R5_SurvivalEndsAfterTheLastLife()
+	public void SurvivalEndsAfterTheLastLife()
 	{
 		Race(1, 1);
 		Run("pref pr_gold 100", "send GoldCoin OnTriggerEnter Player");
@@ -120,7 +120,7 @@ public class RaceTests : Play
 	}
 
 	[Fact]
-	public void R6_TimedModePaysForCarsAndEndsAt116Seconds()
+	public void TimedModePaysForCarsAndEndsAt116Seconds()
 	{
 		Race(1, 0);
 		Assert.Equal("DESTROY AS MANY CARS AS POSSIBLE IN 2 MINUTES!", Text("StartInfo"));
@@ -143,7 +143,7 @@ public class RaceTests : Play
 	}
 
 	[Fact]
-	public void R7_GoldCountsOnTheActiveDisplayAndIsSavedOnce()
+	public void GoldCountsOnTheActiveDisplayAndIsSavedOnce()
 	{
 		Race(1, 1);
 		Assert.Equal("0", Text("GoldD"));
@@ -172,7 +172,7 @@ public class RaceTests : Play
 	}
 
 	[Fact]
-	public void R8_ACoinScrollsAndPaysThePlayerOnce()
+	public void ACoinScrollsAndPaysThePlayerOnce()
 	{
 		Race(1, 1);
 		Assert.Equal(29.76f, At("GoldCoin").z, 3);
@@ -189,7 +189,7 @@ public class RaceTests : Play
 	}
 
 	[Fact]
-	public void R9_TheObstacleEndsTheGameAfterAPlayersContact()
+	public void TheObstacleEndsTheGameAfterAPlayersContact()
 	{
 		Race(1, 1);
 		Run("send GameOverPerformer OnCollisionEnter car", "wait 1");
@@ -206,7 +206,7 @@ public class RaceTests : Play
 	}
 
 	[Fact]
-	public void R10_TrafficDrivesOffResetsAndTakesContacts()
+	public void TrafficDrivesOffResetsAndTakesContacts()
 	{
 		Race(1, 1);
 		Assert.Equal(60.06f, At("car").z, 3);
@@ -229,7 +229,7 @@ public class RaceTests : Play
 	}
 
 	[Fact]
-	public void R11_StaticObjectsScrollPastAndBreakOnContact()
+	public void StaticObjectsScrollPastAndBreakOnContact()
 	{
 		Race(1, 1);
 		Place("GameStaticAnim", 12, 0, 1);
@@ -248,7 +248,7 @@ public class RaceTests : Play
 	}
 
 	[Fact]
-	public void R12_BushesDriftAndComeBack()
+	public void BushesDriftAndComeBack()
 	{
 		Race(1, 1);
 		Assert.Equal(-11.95f, At("GameBushAnim").x, 3);
@@ -262,7 +262,7 @@ public class RaceTests : Play
 	}
 
 	[Fact]
-	public void R13_FreeMoversResetAtTheirMarks()
+	public void FreeMoversResetAtTheirMarks()
 	{
 		Race(1, 1);
 		Assert.Equal(199.5f, At("GameIndependentAnim").z, 3);
@@ -279,7 +279,7 @@ public class RaceTests : Play
 	}
 
 	[Fact]
-	public void R14_CrossingObjectsCrossExplodeAndReset()
+	public void CrossingObjectsCrossExplodeAndReset()
 	{
 		Race(1, 1);
 		Assert.Equal(99.66f, At("GameAnimTwoDir").z, 3);
@@ -296,7 +296,7 @@ public class RaceTests : Play
 	}
 
 	[Fact]
-	public void R15_TheDashboardFollowsTheCar()
+	public void TheDashboardFollowsTheCar()
 	{
 		Race(1, 1);
 		Assert.Equal(115.2f, Turned("GameGaugeRPM").z, 2);
@@ -311,7 +311,7 @@ public class RaceTests : Play
 	}
 
 	[Fact]
-	public void R16_TheHornHonksForThePlayer()
+	public void TheHornHonksForThePlayer()
 	{
 		Race(1, 1);
 		Assert.Contains("GameHorn plays horn", Run("send GameHorn OnTriggerEnter Player"));
@@ -321,7 +321,7 @@ public class RaceTests : Play
 	}
 
 	[Fact]
-	public void R17_SnowSlowsThePlayer()
+	public void SnowSlowsThePlayer()
 	{
 		Race(1, 1);
 		new GameObject("PlayerW");
@@ -342,7 +342,7 @@ public class RaceTests : Play
 	}
 
 	[Fact]
-	public void R18_ThunderFlashesEvery33Seconds()
+	public void ThunderFlashesEvery33Seconds()
 	{
 		Race(1, 1);
 		Run("wait 32.9");
@@ -356,7 +356,7 @@ public class RaceTests : Play
 	}
 
 	[Fact]
-	public void R19_TheChaseCameraSettlesBehindAndAbove()
+	public void TheChaseCameraSettlesBehindAndAbove()
 	{
 		Race(1, 1);
 		Run("wait 5");
@@ -368,7 +368,7 @@ public class RaceTests : Play
 	}
 
 	[Fact]
-	public void R20_GraphicsQualityCullsObjects()
+	public void GraphicsQualityCullsObjects()
 	{
 		foreach (int? graphic in new int?[] { 0, 1, 2, null })
 		{
@@ -383,7 +383,7 @@ public class RaceTests : Play
 	}
 
 	[Fact]
-	public void R21_MusicPlaysBackToBackWithItsBar()
+	public void MusicPlaysBackToBackWithItsBar()
 	{
 		Run("load 0");
 		Script<MusicScript>("MusicBack").sounds = new[] { new AudioClip("short", 10) };
